@@ -299,11 +299,12 @@ public class gameWinNSR : MonoBehaviour
                 selectedBikeData.selectedbike = "truck5";
             }
             // The scene is loaded through the Loading scene, which reads Loading.levelName.
-            Loading.levelName = "Level" + nextlevel;
+            Loading.levelName = "LEVEL" + nextlevel;
             Application.LoadLevel("Loading");
         }
         if (mgames.GetScreenRect().Contains(position) && mgamesclicked == false)
         { 
+            PromiseAdsManager.Instance.ShowMoreGamesNew();
         }
         if (rateUs.GetScreenRect().Contains(position) && rateUsclicked == false)
         {

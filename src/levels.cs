@@ -7,12 +7,13 @@ public class levels : MonoBehaviour
 {
 
     /// <summary>
-    /// Never assigned here, so it keeps its default of 0.
+    /// The saved count of unlocked levels, read in Start.
     /// </summary>
     int levelcompletecheck1;
 
     void Start()
     {
+        levelcompletecheck1 = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
     }
 
     // Update is called once per frame

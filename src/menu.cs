@@ -52,7 +52,7 @@ public class menu : MonoBehaviour
 		
 		JControlledCar.started=false;
 		
-		Levelcomplete.cameFromLevelCompeter=false;
+		gameWinNSR.cameFromLevelCompeter=false;
 		
 		if (!PlayerPrefs.HasKey (gameEnum.Truck2UnLocked)) {
 			PlayerPrefs.SetString (gameEnum.Truck2UnLocked, "false");
@@ -177,30 +177,30 @@ public class menu : MonoBehaviour
 	
 	private void ResetAllPLayerPrefs()
 	{
-		PlayerPrefs.SetString (GameEnums.Truck2unlocked, "false");
-		PlayerPrefs.SetString (GameEnums.Truck3unlocked, "false");
-		PlayerPrefs.SetString (GameEnums.Truck4unlocked, "false");
-		PlayerPrefs.SetString (GameEnums.Truck5unlocked, "false");
-		PlayerPrefs.SetString (GameEnums.gplusclicked, "false");
-		PlayerPrefs.SetString (GameEnums.NoAdsDone, "false");
+		PlayerPrefs.SetString (gameEnum.Truck2UnLocked, "false");
+		PlayerPrefs.SetString (gameEnum.Truck3UnLocked, "false");
+		PlayerPrefs.SetString (gameEnum.Truck4UnLocked, "false");
+		PlayerPrefs.SetString (gameEnum.Truck5UnLocked, "false");
+		PlayerPrefs.SetString (gameEnum.gplusclicked, "false");
+		PlayerPrefs.SetString (gameEnum.NoAdsDone, "false");
 		
-		PlayerPrefs.SetInt (GameEnums.TotalUnlockedLevs,1);
-		PlayerPrefs.SetInt (GameEnums.Score,0);
+		PlayerPrefs.SetInt (gameEnum.LevelsUnlocked,1);
+		PlayerPrefs.SetInt (gameEnum.Score,0);
 		print ("reset done now");
 	}
 	
 	private void UnlockAllPlayerPrefs()
 	{
-		PlayerPrefs.SetString (GameEnums.Truck2unlocked, "true");
-		PlayerPrefs.SetString (GameEnums.Truck3unlocked, "true");
-		PlayerPrefs.SetString (GameEnums.Truck4unlocked, "true");
-		PlayerPrefs.SetString (GameEnums.Truck5unlocked, "true");
-		PlayerPrefs.SetString (GameEnums.gplusclicked, "true");
-		PlayerPrefs.SetString (GameEnums.NoAdsDone, "true");
+		PlayerPrefs.SetString (gameEnum.Truck2UnLocked, "true");
+		PlayerPrefs.SetString (gameEnum.Truck3UnLocked, "true");
+		PlayerPrefs.SetString (gameEnum.Truck4UnLocked, "true");
+		PlayerPrefs.SetString (gameEnum.Truck5UnLocked, "true");
+		PlayerPrefs.SetString (gameEnum.gplusclicked, "true");
+		PlayerPrefs.SetString (gameEnum.NoAdsDone, "true");
 		
 		// Ten levels, matching LEVEL1 to LEVEL10 in the level timer table.
-		PlayerPrefs.SetInt (GameEnums.TotalUnlockedLevs,10);
-		PlayerPrefs.SetInt (GameEnums.Score,100);
+		PlayerPrefs.SetInt (gameEnum.LevelsUnlocked,10);
+		PlayerPrefs.SetInt (gameEnum.Score,100);
 	}
 	// Update is called once per frame
 	void Update ()
@@ -215,7 +215,28 @@ public class menu : MonoBehaviour
 	}
 	void MovementControl (Vector2 position)
 	{
-		
+		Ray ray = camera.ScreenPointToRay (position);
+		RaycastHit hit;
+		if (Physics.Raycast (ray, out hit)) {
+			if (hit.transform.name == "Play_Btn") {
+				Menu_Tween_Go ();
+				Application.LoadLevel ("TruckSelect");
+			}
+			if (hit.transform.name == "Settings_Btn") {
+				Menu_Tween_Go ();
+				Sett_Tween_Come ();
+			}
+			if (hit.transform.name == "Home_Btn_Sett") {
+				Sett_Tween_Go ();
+				Menu_Tween_Come ();
+			}
+			if (hit.transform.name == "Store_Btn_Sett") {
+				Application.LoadLevel ("Store");
+			}
+			if (hit.transform.name == "Moregames_Btn" || hit.transform.name == "Moregames_Btn_Sett") {
+				PromiseAdsManager.Instance.ShowMoreGamesNew ();
+			}
+		}
 	}
 	private void HandleCamera ()
 	{

@@ -362,10 +362,10 @@ public class selectedBikeData : MonoBehaviour
 
 	void goToOtherLevel()
 	{
-		if(Levelcomplete.cameFromLevelCompeter)
+		if(gameWinNSR.cameFromLevelCompeter)
 		{
 			// Builds the scene name from the next level number, so nextlevel 4 loads "LEVEL4".
-			Application.LoadLevel("LEVEL"+ Levelcomplete.nextlevel) ;
+			Application.LoadLevel("LEVEL"+ gameWinNSR.nextlevel) ;
 
 			cameFromLevelCompeter = false;
 		}

@@ -44,9 +44,19 @@ public class settingsnew : MonoBehaviour
 
 	}
 
-	/// <summary>
-	/// Empty, so taps picked up in Update have no effect here.
-	/// </summary>
 	void MovementControl(Vector2 position){
+		Ray ray = camera.ScreenPointToRay(position);
+		RaycastHit hit;
+		if (Physics.Raycast(ray, out hit))
+		{
+			if (hit.transform.name == "Home")
+			{
+				Application.LoadLevel("Menu");
+			}
+			if (hit.transform.name == "MoreGames")
+			{
+				PromiseAdsManager.Instance.ShowMoreGamesNew();
+			}
+		}
 	}
 }
