@@ -153,7 +153,7 @@ namespace UnityEngine
 			Each (list, "FixedUpdate");
 			foreach (Routine r in routines.ToArray ()) {
 				if (r.owner.destroyed) routines.Remove (r);
-				else if (Time.time >= r.at && routines.Contains (r)) {
+				else if (Time.time >= r.at) {
 					if (r.method == null) Step (r);
 					else {
 						routines.Remove (r);
