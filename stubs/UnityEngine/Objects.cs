@@ -134,7 +134,7 @@ namespace UnityEngine
 			set { localRotation = parent == null ? value : Quaternion.Inverse (parent.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler (value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public void LookAt (Transform target) { rotation = Quaternion.LookRotation (target.position - position, Vector3.up); }
 		public Transform Find (string name) { return children.Find (c => c.name == name); }
