@@ -167,7 +167,7 @@ public class gameWinNSR : MonoBehaviour
             draw3Stars = true;
             levelscore = 5000;
         }
-        else if (_totalSecs > 150 && _totalSecs < 250)
+        else if (_totalSecs >= 150 && _totalSecs < 250)
         {
             draw2Stars = true;
             levelscore = 3000;

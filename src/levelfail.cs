@@ -15,6 +15,7 @@ public class levelfail : MonoBehaviour
     public GUITexture Moregames_Btn;
     private int reloadlevel;
     bool mgamesclicked = false;
+    bool failshown = false;
 
     private float buildTexPageWidth = 1280.0f; // Reference width the texture sizes are scaled against
     private float buildTexPageHeight = 800.0f; // Reference height the texture sizes are scaled against
@@ -39,9 +40,10 @@ public class levelfail : MonoBehaviour
     void Update()
     {
         ButtonEvent();
-        // Runs every frame while the flag is set, so the tweens are restarted each frame.
-        if (JControlledCar.is_levelfailed == true)
+        // The tweens start once, on the first frame the flag is set.
+        if (JControlledCar.is_levelfailed == true && failshown == false)
         {
+            failshown = true;
             LevelFailCome();
         }
     }

@@ -290,7 +290,7 @@ public class newsmoothfollow : MonoBehaviour
 			
 			restSeconds = countDownSeconds - t;
 			
-			if ((restSeconds) == 60f) {
+			if (restSeconds <= 60f && restSeconds + Time.deltaTime > 60f) {
 				print ("One Minute Left");
 			}
 			if (restSeconds <= 0) {

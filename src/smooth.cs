@@ -125,7 +125,7 @@ public class smooth : MonoBehaviour {
 		
 		
 		text = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);		/// time in 60 seconds and minutes
-		GUI.Label(new Rect((Screen.width / 2) - 100, Screen.height / 20, 100, 50), text);	///position of text & how name it
+		GUI.Label(new Rect((Screen.width / 2) - 100, Screen.height / 20, 100, 50), text, myStyle);	///position of text & how name it
 	}
 	
 	/// <summary>

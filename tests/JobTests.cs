@@ -91,6 +91,8 @@ public class JobTests : GameTest
 		Assert.Contains ("Time is Over", Run ("load LEVEL1", "wait 46"));
 		Assert.True (Where ("LevelFail").active);
 		Assert.False (JControlledCar.started);
+		Run ("wait 1");
+		Assert.Equal (0.74f, GameObject.Find ("Lf_Title").transform.localPosition.y, 3);
 		Assert.Contains ("More games shown", Run ("tap Moregames_Btn"));
 		Run ("tap Retry", "wait 0.1");
 		Assert.Equal ("LEVEL1", Scene ());

@@ -14,12 +14,12 @@ public class RuleTests : GameTest
 	[Fact]
 	public void WinScoreBandsAndUnlocksThatOnlyRise ()
 	{
-		foreach (var (seconds, score) in new[] { (100f, 5000), (200f, 3000), (150f, 1000), (300f, 1000) }) {
+		foreach (var (seconds, score) in new[] { (100f, 5000), (200f, 3000), (150f, 3000), (300f, 1000) }) {
 			JControlledCar.timeseconds = seconds;
 			Run ("load GameWin");
 			Assert.Equal (score, gameWinNSR.levelscore);
 		}
-		Assert.Equal (10000, PlayerPrefs.GetInt (gameEnum.Score));
+		Assert.Equal (12000, PlayerPrefs.GetInt (gameEnum.Score));
 		JControlledCar.currentlevel = 5;
 		Run ("load GameWin");
 		JControlledCar.currentlevel = 2;
