@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Declared as settingsnew in settings.cs; Unity needs the class name to match the file name before
-/// it can attach this script.
+/// Settings screen: brings its titles and buttons in, then answers taps on Home and MoreGames.
 /// </summary>
 public class settingsnew : MonoBehaviour
 {
