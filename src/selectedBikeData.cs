@@ -43,14 +43,14 @@ public class selectedBikeData : MonoBehaviour
 	
 	private int bikesUnlocked;
 	public static bool cameFromLevelCompeter;
-	public static selectedBikeData mee;
+	public static selectedBikeData instance;
 	
 	private RaycastHit hit=new RaycastHit();
 	private Ray ray=new Ray ();
 	
 	void Start () 
 	{
-		mee = this;
+		instance = this;
 		
 		// GameObject.Find only returns active objects, so all five select buttons must be active
 		// when the scene starts. Update hides the ones not in use afterwards.
