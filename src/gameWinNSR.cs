@@ -15,7 +15,7 @@ public class gameWinNSR : MonoBehaviour
     public static bool cameFromLevelCompeter;
     bool showAdOnStart;
     bool draw2Stars, draw3Stars, draw1Stars;
-    float _totalSecs = (0);
+    float _totalSecs = 0;
     int Score;
     public static int levelscore;
     public static bool levelcomplete; 

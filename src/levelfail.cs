@@ -53,13 +53,13 @@ public class levelfail : MonoBehaviour
     /// </summary>
     void Sizers()
     {
-        GuiTextureSizer(BlackBg, (320.0f), (320.0f));
-        GuiTextureSizer(Lf_Title, (250.0f), (79.0f));
-        GuiTextureSizer(LevelFailBg, (468.0f), (599.0f));
-        GuiTextureSizer(Crash_Car, (374.0f), (410.0f));
-        GuiTextureSizer(Retry, (130.0f), (131.0f));
-        GuiTextureSizer(Home, (119.0f), (111.0f));
-        GuiTextureSizer(Moregames_Btn, (118.0f), (117.0f));
+        GuiTextureSizer(BlackBg, 320.0f, 320.0f);
+        GuiTextureSizer(Lf_Title, 250.0f, 79.0f);
+        GuiTextureSizer(LevelFailBg, 468.0f, 599.0f);
+        GuiTextureSizer(Crash_Car, 374.0f, 410.0f);
+        GuiTextureSizer(Retry, 130.0f, 131.0f);
+        GuiTextureSizer(Home, 119.0f, 111.0f);
+        GuiTextureSizer(Moregames_Btn, 118.0f, 117.0f);
     }
 
     void ShakeComplete()

@@ -123,9 +123,9 @@ public class menu : MonoBehaviour
 		
 		iTween.ScaleTo (Moregames_Btn.gameObject, iTween.Hash ("x", 0f, "y", 0f, "time", 0.5, "islocal", true, "delay", 0.3f, "easetype", iTween.EaseType.spring));
 		
-		iTween.MoveTo (Title1.gameObject, iTween.Hash ("x", (-0.47f), "y", 15f, "time", 0.5, "islocal", true, "delay", 0.3f, "easetype", iTween.EaseType.spring));
-		iTween.MoveTo (Title2.gameObject, iTween.Hash ("x", (-20f), "y", 3.15f, "time", 0.5, "islocal", true, "delay", 0.3f, "easetype", iTween.EaseType.spring));
-		iTween.MoveTo (Title3.gameObject, iTween.Hash ("x", (20f), "y", 2.32f, "time", 0.5, "islocal", true, "delay", 0.3f, "easetype", iTween.EaseType.spring));
+		iTween.MoveTo (Title1.gameObject, iTween.Hash ("x", -0.47f, "y", 15f, "time", 0.5, "islocal", true, "delay", 0.3f, "easetype", iTween.EaseType.spring));
+		iTween.MoveTo (Title2.gameObject, iTween.Hash ("x", -20f, "y", 3.15f, "time", 0.5, "islocal", true, "delay", 0.3f, "easetype", iTween.EaseType.spring));
+		iTween.MoveTo (Title3.gameObject, iTween.Hash ("x", 20f, "y", 2.32f, "time", 0.5, "islocal", true, "delay", 0.3f, "easetype", iTween.EaseType.spring));
 		
 		iTween.ScaleTo (Tit_bg.gameObject, iTween.Hash ("x", 0f, "y", 0f, "time", 0.5, "islocal", true, "delay", 0.3f, "easetype", iTween.EaseType.spring));
 		
@@ -158,7 +158,7 @@ public class menu : MonoBehaviour
 	public void Sett_Tween_Go ()
 	{
 	
-		iTween.MoveTo (Settings_Box.gameObject, iTween.Hash ("x", (-15f), "y", (0f), "time", 0.75f, "islocal", true, "delay", 0.1f, "easetype", iTween.EaseType.spring));
+		iTween.MoveTo (Settings_Box.gameObject, iTween.Hash ("x", -15f, "y", 0f, "time", 0.75f, "islocal", true, "delay", 0.1f, "easetype", iTween.EaseType.spring));
 		
 		iTween.ScaleTo (Promise_Sett.gameObject, iTween.Hash ("x", 0.5f, "y", 0.5f, "time", 0.5, "islocal", true, "delay", 0.1f, "easetype", iTween.EaseType.spring));
 		
@@ -242,7 +242,7 @@ public class menu : MonoBehaviour
 	{
 		// Eases toward camPos at about 2 × deltaTime of the remaining gap per frame (at 60 fps,
 		// about 3.3%), shifted 0.5 on x, so switching camPos glides rather than jumps.
-		transform.position = Vector3.Lerp (transform.position, new Vector3 ((camPos.transform.position.x) + 0.5f, camPos.transform.position.y, camPos.transform.position.z), Time.deltaTime * 2);
+		transform.position = Vector3.Lerp (transform.position, new Vector3 (camPos.transform.position.x + 0.5f, camPos.transform.position.y, camPos.transform.position.z), Time.deltaTime * 2);
 		transform.rotation = Quaternion.Lerp (transform.rotation, camPos.transform.rotation, Time.deltaTime * 2);
 	}
 	

@@ -227,7 +227,7 @@ public class newsmoothfollow : MonoBehaviour
 	
 	void xfun (float buttonwidth, float buttonheight)
 	{
-		xval = buttonwidth / (buttonheight);
+		xval = buttonwidth / buttonheight;
 	
 	}
 	
@@ -346,7 +346,7 @@ public class newsmoothfollow : MonoBehaviour
 		transform.position -= currentRotation * Vector3.forward * distance;
 		
 		// Set the height of the camera
-		transform.position = new Vector3 ((transform.position.x) - 0.09f, ((currentHeight) - 0.4f), (transform.position.z) + 1);
+		transform.position = new Vector3 (transform.position.x - 0.09f, currentHeight - 0.4f, transform.position.z + 1);
 		
 		
 		// Always look at the target
