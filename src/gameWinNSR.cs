@@ -141,14 +141,10 @@ public class gameWinNSR : MonoBehaviour
         {
             MovementControl(Input.mousePosition);
         }
-        // _t is local and reset to 6 every frame, so this fires once Time.time reaches 6 seconds
-        // since startup, not since this screen opened.
-        float _t = 6;
-        _t -= Time.time;
-        if (_t <= 0)
+        // Fires once Time.time reaches 6 seconds since startup, not since this screen opened.
+        if (Time.time >= 6)
         {
             scoreDelay = true;
-            _t = 2f;
         }
 
         checklogin();
