@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on, related cases grouped.</summary>
+/// <summary>The rules that the scenes rest on, related cases grouped.</summary>
 public class RuleTests : GameTest
 {
 	static bool Said (string output, string line)

@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job, each through the scenes as the start builds them.</summary>
-public class JobTests : GameTest
+/// <summary>One test for each part of the game, through the scenes as the start builds them.</summary>
+public class SceneTests : GameTest
 {
 	[Fact]
 	public void MenuOpensWithItsAdDefaultPrefsAndIntro ()
