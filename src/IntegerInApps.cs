@@ -25,10 +25,10 @@ public class IntegerInApps : MonoBehaviour
 			PlayerPrefs.SetString (gameEnum.NoAdsDone, "true");
 		}
 		if (sku == allSkus [1]) {
-			Store.obj.UnlockBuses ();
+			Store.obj.UnlockTrucks ();
 		}
 		if (sku == allSkus [2]) {
-			Store.obj.UnlockBusesandlevels ();
+			Store.obj.UnlockTrucksandlevels ();
 		}
 	}
 }

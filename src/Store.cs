@@ -31,18 +31,18 @@ public class Store : MonoBehaviour {
 	
 	bool isnoads = false;
 	bool islevelsunlocked = false;
-	bool isbussunloak = false;
+	bool istrucksunlocked = false;
 	bool onTimeclick;
 	bool mgamesclicked = false;
 	
 	void Start () {
-		// The last Store started replaces obj; the purchase callbacks reach UnlockBuses and
-		// UnlockBusesandlevels through it.
+		// The last Store started replaces obj; the purchase callbacks reach UnlockTrucks and
+		// UnlockTrucksandlevels through it.
 		obj = this;
 		StoreGo ();
 	}
 	
-	public void UnlockBuses () {
+	public void UnlockTrucks () {
 		// Flags are stored as the string "true", so readers must compare strings, not use GetInt.
 		PlayerPrefs.SetString(gameEnum.Truck2UnLocked, "true");
 		PlayerPrefs.SetString(gameEnum.Truck3UnLocked, "true");
@@ -50,14 +50,14 @@ public class Store : MonoBehaviour {
 		PlayerPrefs.SetString(gameEnum.Truck5UnLocked, "true");
 	}
 	
-	public void UnlockBusesandlevels () {
+	public void UnlockTrucksandlevels () {
 		// Sets the stored level count straight to 11; a game with more levels would need this
 		// value raised.
 		PlayerPrefs.SetInt (gameEnum.LevelsUnlocked,11); //Last Level unlocked.
-		PlayerPrefs.SetString(gameEnum.Truck2UnLocked, "true"); //Bus 2 unlocked.
-		PlayerPrefs.SetString(gameEnum.Truck3UnLocked, "true"); //Bus 3 unlocked.
-		PlayerPrefs.SetString(gameEnum.Truck4UnLocked, "true"); //Bus 4 unlocked.
-		PlayerPrefs.SetString(gameEnum.Truck5UnLocked, "true"); //Bus 5 unlocked.
+		PlayerPrefs.SetString(gameEnum.Truck2UnLocked, "true"); //Truck 2 unlocked.
+		PlayerPrefs.SetString(gameEnum.Truck3UnLocked, "true"); //Truck 3 unlocked.
+		PlayerPrefs.SetString(gameEnum.Truck4UnLocked, "true"); //Truck 4 unlocked.
+		PlayerPrefs.SetString(gameEnum.Truck5UnLocked, "true"); //Truck 5 unlocked.
 	}
 	
 	
