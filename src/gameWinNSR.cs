@@ -256,43 +256,43 @@ public class gameWinNSR : MonoBehaviour
             // selected.
             if (nextlevel == 1)
             {
-                selectedBikeData.selectedbike = "truck1";
+                selectedBikeData.selectedtruck = "truck1";
             }
             if (nextlevel == 2)
             {
-                selectedBikeData.selectedbike = "truck1";
+                selectedBikeData.selectedtruck = "truck1";
             }
             if (nextlevel == 3)
             {
-                selectedBikeData.selectedbike = "truck1";
+                selectedBikeData.selectedtruck = "truck1";
             }
             if (nextlevel == 4)
             {
-                selectedBikeData.selectedbike = "truck3";
+                selectedBikeData.selectedtruck = "truck3";
             }
             if (nextlevel == 5)
             {
-                selectedBikeData.selectedbike = "truck3";
+                selectedBikeData.selectedtruck = "truck3";
             }
             if (nextlevel == 6)
             {
-                selectedBikeData.selectedbike = "truck4";
+                selectedBikeData.selectedtruck = "truck4";
             }
             if (nextlevel == 7)
             {
-                selectedBikeData.selectedbike = "truck4";
+                selectedBikeData.selectedtruck = "truck4";
             }
             if (nextlevel == 8)
             {
-                selectedBikeData.selectedbike = "truck5";
+                selectedBikeData.selectedtruck = "truck5";
             }
             if (nextlevel == 9)
             {
-                selectedBikeData.selectedbike = "truck5";
+                selectedBikeData.selectedtruck = "truck5";
             }
             if (nextlevel == 10)
             {
-                selectedBikeData.selectedbike = "truck5";
+                selectedBikeData.selectedtruck = "truck5";
             }
             // The scene is loaded through the Loading scene, which reads Loading.levelName.
             Loading.levelName = "LEVEL" + nextlevel;

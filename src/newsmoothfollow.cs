@@ -78,7 +78,7 @@ public class newsmoothfollow : MonoBehaviour
 		drivertex.gameObject.SetActive (false);
 		
 		playerpos = GameObject.Find ("Playerpos");
-		selectedtruck=selectedBikeData.selectedbike;
+		selectedtruck=selectedBikeData.selectedtruck;
 		// With no truck chosen, the truck1 resource is spawned at Playerpos.
 		if(selectedtruck==null)
 			selectedtruck="truck1";

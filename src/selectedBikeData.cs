@@ -9,7 +9,7 @@ using System.Collections;
 public class selectedBikeData : MonoBehaviour
 
 {
-	public static string selectedbike;
+	public static string selectedtruck;
 		public GameObject newtruck1;
 		public GameObject newtruck2;
 		public GameObject newtruck3;
@@ -41,7 +41,7 @@ public class selectedBikeData : MonoBehaviour
 	
 	
 	
-	private int bikesUnlocked;
+	private int trucksUnlocked;
 	public static bool cameFromLevelCompeter;
 	public static selectedBikeData instance;
 	
@@ -74,7 +74,7 @@ public class selectedBikeData : MonoBehaviour
 		nineUnlock = GameObject.Find ("9Unlock");
 		
 		
-		checkBikesLockStatus ();
+		checkTrucksLockStatus ();
 		
 		
 	}
@@ -129,22 +129,22 @@ public class selectedBikeData : MonoBehaviour
 						print ("" + hit.transform.name);
 						// Stored in a static before the scene load so the next scene can still
 						// read it. The only values set are "truck1" to "truck5".
-						selectedbike = "truck1";
-					print (selectedbike + "got selected");
+						selectedtruck = "truck1";
+					print (selectedtruck + "got selected");
 						goToOtherLevel ();
 					
 					
 				}
 
 				// The unlock thresholds here must match the ones in the carousel blocks and in
-				// checkBikesLockStatus: truck2 needs more than 2 levels unlocked, truck3 more than
+				// checkTrucksLockStatus: truck2 needs more than 2 levels unlocked, truck3 more than
 				// 3, truck4 more than 5, truck5 more than 7. A missing key reads as 0, so only
 				// truck1 is open on a fresh save.
 				if (hit.transform.name=="select2"&& PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>2) 
 					{
 						
 						print ("" + hit.transform.name);
-						selectedbike = "truck2";
+						selectedtruck = "truck2";
 							goToOtherLevel ();
 						
 						
@@ -153,7 +153,7 @@ public class selectedBikeData : MonoBehaviour
 				if (hit.transform.name=="select3"&& PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>3) 
 					{
 						print ("" + hit.transform.name);
-						selectedbike = "truck3";
+						selectedtruck = "truck3";
 							goToOtherLevel ();
 						
 						
@@ -163,7 +163,7 @@ public class selectedBikeData : MonoBehaviour
 					{
 						
 						print ("" + hit.transform.name);
-						selectedbike = "truck4";
+						selectedtruck = "truck4";
 							goToOtherLevel ();
 						
 						
@@ -174,7 +174,7 @@ public class selectedBikeData : MonoBehaviour
 						
 						
 						print ("" + hit.transform.name);
-						selectedbike = "truck5";
+						selectedtruck = "truck5";
 							goToOtherLevel ();
 						
 						
@@ -212,7 +212,7 @@ public class selectedBikeData : MonoBehaviour
 		if (SelectCar.clickCount == 1)
 		{
 			// The unlocked branch does not touch lockTex2 itself. It relies on
-			// checkBikesLockStatus having already hidden it in Start.
+			// checkTrucksLockStatus having already hidden it in Start.
 			if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>2)
 			{
 				lockTex3.gameObject.SetActive(false);
@@ -381,7 +381,7 @@ public class selectedBikeData : MonoBehaviour
 	/// Only hides locks and never shows one. Locks that should stay visible must be active in the
 	/// scene already.
 	/// </summary>
-	public void checkBikesLockStatus()
+	public void checkTrucksLockStatus()
 	{
 		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>2)
 		{
@@ -418,7 +418,7 @@ public class selectedBikeData : MonoBehaviour
 		
 	}
 	
-	public static void unlockShareBike()
+	public static void unlockShareTruck()
 	{
 		GameObject.Find ("lock2");
 		

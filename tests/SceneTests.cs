@@ -41,14 +41,14 @@ public class SceneTests : GameTest
 		Assert.Equal ("TruckSelect", Scene ());
 		Run ("tap PrevTruck", "tap select1", "wait 0.1");
 		Assert.Equal ("LevelSelect", Scene ());
-		Assert.Equal ("truck1", selectedBikeData.selectedbike);
+		Assert.Equal ("truck1", selectedBikeData.selectedtruck);
 
 		PlayerPrefs.SetInt (gameEnum.LevelsUnlocked, 3);
 		Run ("load TruckSelect", "tap NextTruck");
 		Assert.False (Where ("lockTex2").active);
 		Run ("tap select2", "wait 0.1");
 		Assert.Equal ("LevelSelect", Scene ());
-		Assert.Equal ("truck2", selectedBikeData.selectedbike);
+		Assert.Equal ("truck2", selectedBikeData.selectedtruck);
 	}
 
 	[Fact]
