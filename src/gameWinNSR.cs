@@ -69,7 +69,7 @@ public class gameWinNSR : MonoBehaviour
         lvltext = GameObject.Find("leveltext").guiTexture;
         lboard = GameObject.Find("lBorad").guiTexture;
         // buttoncalculations fills xval, xdashval, ydashval and zval from this texture's current
-        // inset, so each SetInt-style pixelInset line below must follow its own call.
+        // inset, so each pixelInset line below must follow its own call.
         buttoncalculations(lboard.gameObject.guiTexture.pixelInset.width, lboard.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
         // Width and height both derive from Screen.width, so the button keeps its authored aspect
         // ratio whatever the screen height is.
